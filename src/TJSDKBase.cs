@@ -501,9 +501,8 @@ public class TJSDKBase : BelviNia.Tools.TJMonoLogger
     }
 
     /// <summary>
-    /// Match order matters: "Insert" is tested before "IncentInsert", so any text holding
-    /// IncentInsert goes to curInsertIndex. An index still at -1 throws and the catch drops the
-    /// callback.
+    /// Match order matters: "IncentInsert" is tested before "Insert", which it contains. An index
+    /// still at -1 throws and the catch drops the callback.
     /// </summary>
     protected void OnADCallBack(string result)
     {
@@ -521,13 +520,13 @@ public class TJSDKBase : BelviNia.Tools.TJMonoLogger
                 {
                     adsList[curBannerIndex].OnADCallBack(result);
                 }
-                else if (result.Contains("Insert"))
-                {
-                    adsList[curInsertIndex].OnADCallBack(result);
-                }
                 else if (result.Contains("IncentInsert"))
                 {
                     adsList[curIncentInsertIndex].OnADCallBack(result);
+                }
+                else if (result.Contains("Insert"))
+                {
+                    adsList[curInsertIndex].OnADCallBack(result);
                 }
                 else if (result.Contains("Incent") || result.Contains("Splash"))
                 {
@@ -940,7 +939,36 @@ public class TJSDKBase : BelviNia.Tools.TJMonoLogger
 
     protected void ShowIncentInsert(System.Action<bool> act = null, BelviNia.TJIOS.CallBackInfo cb = null)
     {
-        TJLog("展示 插屏");
+        TJLog("展示 激励插屏");
+        if (IsIncentInsertReady())
+        {
+            if (adsList.Count == 1)
+            {
+                adsList[0].ShowIncentInsert(act);
+            }
+            else if (adsList.Count >= 2)
+            {
+                // No ratio here: plain turns over the ready networks, from a random first pick.
+                if (turnIncentInsertIndex == -1)
+                {
+                    turnIncentInsertIndex = UnityEngine.Random.Range(0, incentInsertReadyList.Count);
+                }
+                else
+                {
+                    turnIncentInsertIndex++;
+                    if (turnIncentInsertIndex >= incentInsertReadyList.Count)
+                    {
+                        turnIncentInsertIndex = 0;
+                    }
+                }
+                curIncentInsertIndex = incentInsertReadyList[turnIncentInsertIndex];
+                adsList[curIncentInsertIndex].ShowIncentInsert(act);
+            }
+        }
+        else
+        {
+            TJLogError("无可用激励插屏");
+        }
     }
 
     //展示插屏,进过判断，展示指定广告插屏
