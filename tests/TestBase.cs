@@ -41,6 +41,12 @@ namespace BelviNia.Tests
             return AndroidJavaObject.records.Where(r => r.className == className && r.method == method).Select(r => r.args).ToList();
         }
 
+        // Each later call of that plugin as "method:arg,arg".
+        protected static List<string> Log(string className)
+        {
+            return AndroidJavaObject.records.Where(r => r.className == className && r.method != "new").Select(r => r.method + ":" + string.Join(",", r.args)).ToList();
+        }
+
         protected static void Send(string method, string text)
         {
             GameObject.Find("TJSDK").SendMessage(method, text);
