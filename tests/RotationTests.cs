@@ -17,11 +17,16 @@ namespace BelviNia.Tests
             var jinli = new JinliAds();
             jinli.Init("banner", "insert", "splash");
             sdk.Ads[0] = jinli;
+            YixinReady(true);
+            return sdk;
+        }
+
+        static void YixinReady(bool ready)
+        {
             foreach (var method in new[] { "isBannerReady", "isInsertReady", "isIncentReady" })
             {
-                AndroidJavaObject.Answer(Yixin, method, true);
+                AndroidJavaObject.Answer(Yixin, method, ready);
             }
-            return sdk;
         }
 
         // The network that each show reached, in order: J for Jinli, Y for Yixin.
@@ -70,10 +75,7 @@ namespace BelviNia.Tests
             var sdk = Pair("|1|1|1");
             Assert.Equal("YYYY", Shows(sdk, format, 5).Substring(1));
 
-            foreach (var method in new[] { "isBannerReady", "isInsertReady", "isIncentReady" })
-            {
-                AndroidJavaObject.Answer(Yixin, method, false);
-            }
+            YixinReady(false);
             Assert.Equal("JJJ", Shows(sdk, format, 3));
         }
 
