@@ -152,9 +152,13 @@ namespace BelviNia.Tests
             shipped.RemoveAd();
             Assert.DoesNotContain(AndroidJavaObject.records, r => r.method == "showNative" || r.method == "showAwake" || r.method == "removeAd");
 
-            var sdk = Listed("Open");
+            var sdk = Listed("Close");
             sdk.Ads.Insert(0, new LockAds());
             ListGdt(sdk);
+            sdk.RemoveAd();
+            Assert.Empty(Calls(Gdt, "removeAd"));
+
+            Send("OnADLocCallBack", "Open");
             var results = new List<bool>();
             sdk.ShowNative(results.Add);
             Send("OnADCallBack", "Native|onADOpened");

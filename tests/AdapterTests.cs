@@ -70,6 +70,12 @@ namespace BelviNia.Tests
             Assert.True(gdt.IsBannerReady());
             Assert.Equal(new object[] { "app" }, Calls("com.gdt.dynamic.Main", "init").Single());
             Assert.Single(Calls("com.gdt.dynamic.Main", "initBanner"));
+
+            // Init while the region is already open starts the plugin once.
+            AndroidJavaObject.records.Clear();
+            new GdtAds().Init("app", "banner");
+            Assert.Single(Calls("com.gdt.dynamic.Main", "init"));
+            Assert.Single(Calls("com.gdt.dynamic.Main", "initBanner"));
         }
     }
 }

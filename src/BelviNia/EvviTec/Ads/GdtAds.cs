@@ -153,7 +153,9 @@ namespace BelviNia.EvviTec.Ads
             // Keys are stored first so CheckState can replay Init once the ad location state opens
             // later.
             mKey = key;
-            if (!CheckState())
+            // A first Init while the state already allows it is run by CheckState's deferred Init.
+            bool deferred = !hasInit;
+            if (!CheckState() || deferred)
             {
                 return;
             }
@@ -414,7 +416,10 @@ namespace BelviNia.EvviTec.Ads
         public override void RemoveAd()
         {
             TJLog("移除广告");
-            jo.Call("removeAd");
+            if (CheckState())
+            {
+                jo.Call("removeAd");
+            }
         }
 
         /// <summary>
