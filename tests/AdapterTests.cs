@@ -77,5 +77,24 @@ namespace BelviNia.Tests
             Assert.Single(Calls("com.gdt.dynamic.Main", "init"));
             Assert.Single(Calls("com.gdt.dynamic.Main", "initBanner"));
         }
+
+        [Fact]
+        public void JinshanWithNoAdOrALoadErrorGivesFalse()
+        {
+            var sdk = Listed("Open");
+            var jinshan = new JinshanAds();
+            jinshan.Init("id", "key");
+            sdk.Ads.Clear();
+            sdk.Ads.Add(jinshan);
+            AndroidJavaObject.Answer("com.jinshan.Main", "isReady", true);
+            var results = new List<bool>();
+
+            sdk.ShowIncent(results.Add);
+            Send("OnADCallBack", "Incent|onNoAD|empty");
+            sdk.ShowIncent(results.Add);
+            Send("OnADCallBack", "Incent|onADError|timeout");
+            Send("OnADCallBack", "Incent|onADComplete");
+            Assert.Equal(new[] { false, false }, results);
+        }
     }
 }

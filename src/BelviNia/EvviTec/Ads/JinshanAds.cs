@@ -42,8 +42,8 @@ namespace BelviNia.EvviTec.Ads
                 case "Incent":
                     switch (arr[1])
                     {
-                        // Closing does not resolve the callback; only the complete or incomplete
-                        // event does.
+                        // Closing does not resolve the callback; the complete, incomplete, no-ad
+                        // and error events do.
                         case "onADClosed":
                             TJLog("关闭激励视频广告");
                             break;
@@ -63,13 +63,21 @@ namespace BelviNia.EvviTec.Ads
                                 incentCallBack = null;
                             }
                             break;
-                        // No ad and load errors are only logged, so a pending callback stays set
-                        // until a later complete or incomplete event.
                         case "onNoAD":
                             TJLog("无激励视频广告："+arr[2]);
+                            if (incentCallBack != null)
+                            {
+                                incentCallBack(false);
+                                incentCallBack = null;
+                            }
                             break;
                         case "onADError":
                             TJLog("激励视频广告加载错误："+arr[2]);
+                            if (incentCallBack != null)
+                            {
+                                incentCallBack(false);
+                                incentCallBack = null;
+                            }
                             break;
                         default:
                             TJLog("其它激励视频回调：" + arr[1]);
