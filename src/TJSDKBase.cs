@@ -894,10 +894,10 @@ public class TJSDKBase : BelviNia.Tools.TJMonoLogger
                     if (BelviNia.EvviTec.Ads.AdLocation.InsertRate != -1)
                     {
                         Debug.Log("插屏比例值为" + BelviNia.EvviTec.Ads.AdLocation.InsertRate);
-                        // Integer roll 0–9 against rate*10: InsertRate 0.3 gives rolls 0–3, i.e.
-                        // 40%, and rate 0 still gives 10%.
+                        // Integer roll 0–9 against rate*10: InsertRate 0.3 gives rolls 0–2, i.e.
+                        // 30%, and rate 0 never picks the second network.
                         int rate = UnityEngine.Random.Range(0, 10);
-                        if (rate <= BelviNia.EvviTec.Ads.AdLocation.InsertRate * 10)
+                        if (rate < BelviNia.EvviTec.Ads.AdLocation.InsertRate * 10)
                         {
                             Debug.Log("Insert在比例范围内" + rate);
                             if (adsList[1].IsInsertReady())
@@ -1036,7 +1036,7 @@ public class TJSDKBase : BelviNia.Tools.TJMonoLogger
                     if (BelviNia.EvviTec.Ads.AdLocation.SplashRate != -1)
                     {
                         int rate = UnityEngine.Random.Range(0, 10);
-                        if (rate <= BelviNia.EvviTec.Ads.AdLocation.SplashRate * 10)
+                        if (rate < BelviNia.EvviTec.Ads.AdLocation.SplashRate * 10)
                         {
                             Debug.Log("Splash在比例范围内" + rate);
                             if (adsList[1].IsIncentReady())
