@@ -159,6 +159,9 @@ namespace BelviNia.EvviTec.Ads
             {
                 return;
             }
+            // Set before the plugin calls so that CheckState, reached again through Init, does not
+            // start a second initialisation.
+            hasInit = true;
             if (jo == null)
             {
                 jo = new AndroidJavaObject("com.gdt.dynamic.Main");
