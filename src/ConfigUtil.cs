@@ -19,9 +19,8 @@ public class ConfigUtil
             Debug.LogError("Config is not find!");
             return null;
         }
-        string line = null;
         StreamReader sr = File.OpenText(configPath);
-        line = sr.ReadToEnd().Trim();
+        string line = sr.ReadToEnd().Trim();
         sr.Close();
         return line;
     }

@@ -396,20 +396,18 @@ namespace BelviNia.EvviTec.Ads
         {
             bannerPos = pos;
             bannerWidth = width;
-            bool up = true;
-            bool down = false;
             if (pos == BannerPos.up)
             {
                 if (jo != null)
                 {
-                    jo.Call("setBannerUp", up);
+                    jo.Call("setBannerUp", true);
                 }
             }
             else
             {
                 if (jo != null)
                 {
-                    jo.Call("setBannerUp", down);
+                    jo.Call("setBannerUp", false);
                 }
             }
         }

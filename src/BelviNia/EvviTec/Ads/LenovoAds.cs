@@ -70,9 +70,8 @@ namespace BelviNia.EvviTec.Ads
         public override bool IsBannerReady()
         {
             TJLog("检测Banner状态");
-            var result = true;
-            TJLog(result ? "Banner加载好啦" : "Banner没加载好");
-            return result;
+            TJLog("Banner加载好啦");
+            return true;
         }
         public override bool IsInsertReady()
         {
@@ -87,7 +86,7 @@ namespace BelviNia.EvviTec.Ads
         /// </summary>
         public override bool IsIncentReady()
         {
-            var result = jo.Call<bool>("isIncentReady");
+            jo.Call<bool>("isIncentReady");
             return false;
         }
         public override void OnADCallBack(string str)

@@ -47,9 +47,8 @@ namespace BelviNia.EvviTec.Tools
         //获取语言
         public string GetLanguage()
         {
-            string str = null;
             // Unlike QuitGame, no null check: if the Java class cannot be created this throws.
-            str = jo.Call<string>("getLanguage");
+            string str = jo.Call<string>("getLanguage");
             TJLog("获取语言：" + str);
             return str;
         }
