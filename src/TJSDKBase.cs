@@ -305,7 +305,6 @@ public class TJSDKBase : BelviNia.Tools.TJMonoLogger
         string umengAppKey = GetFieldValue("UMENG_APPKEY");
         //微信平台信息
         string weixinappKey = GetFieldValue("WeixinKey");
-        weixinappKey = GetFieldValue("WeixinKey");
         string weixinappSecret = GetFieldValue("WeixinSecret");
         //QQ平台信息
         string qqKey = GetFieldValue("QqKey");
@@ -760,7 +759,7 @@ public class TJSDKBase : BelviNia.Tools.TJMonoLogger
                     {
                         Debug.Log("BannerRate值:" + BelviNia.EvviTec.Ads.AdLocation.BannerRate);
                         float rate = UnityEngine.Random.Range(0f, 1f);
-                        if (rate <= BelviNia.EvviTec.Ads.AdLocation.BannerRate * 1)
+                        if (rate <= BelviNia.EvviTec.Ads.AdLocation.BannerRate)
                         {
                             Debug.Log("banner在比例范围内:" + rate);
                             if (adsList[1].IsBannerReady())//第二个可以开
